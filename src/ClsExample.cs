@@ -37,6 +37,7 @@ namespace OLEExample
 					MyEventLog.Source = strLogName;
 					// The first entry written through the new source.
 					MyEventLog.WriteEntry("The " + strLogName + " was successfully initialize component.", System.Diagnostics.EventLogEntryType.Information);
+					MyEventLog.Dispose();
 					result = true;
 				}
 			}
