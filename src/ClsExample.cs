@@ -64,14 +64,14 @@ namespace OLEExample
 					MyEventLog.Source = strLogName;
 					// Both parts are joined with no separator, so "Main" and "failed" give
 					// "Mainfailed". A null part adds nothing to the text.
-					MyEventLog.WriteEntry(Convert.ToString(strSource) + Convert.ToString(strErrDetail), System.Diagnostics.EventLogEntryType.Error);
+					MyEventLog.WriteEntry(strSource + strErrDetail, System.Diagnostics.EventLogEntryType.Error);
 				}
 				catch(System.Exception ex)
 				{
 					// On failure, the exception message is written through the same source under
 					// the same entry type, so the caller sees no exception from the first write.
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString("ERROR: ") + Convert.ToString(ex.Message) , System.Diagnostics.EventLogEntryType.Error);
+					MyEventLog.WriteEntry("ERROR: " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
 				}
 				finally
 				{
@@ -93,12 +93,12 @@ namespace OLEExample
 				try
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString(strSource) + Convert.ToString(strErrDetail), System.Diagnostics.EventLogEntryType.Warning);
+					MyEventLog.WriteEntry(strSource + strErrDetail, System.Diagnostics.EventLogEntryType.Warning);
 				}
 				catch(System.Exception ex)
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString("WARNING: ") + Convert.ToString(ex.Message) , System.Diagnostics.EventLogEntryType.Warning);
+					MyEventLog.WriteEntry("WARNING: " + ex.Message, System.Diagnostics.EventLogEntryType.Warning);
 				}
 				finally
 				{
@@ -118,12 +118,12 @@ namespace OLEExample
 				try
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString(strSource) + Convert.ToString(strErrDetail), System.Diagnostics.EventLogEntryType.Information);
+					MyEventLog.WriteEntry(strSource + strErrDetail, System.Diagnostics.EventLogEntryType.Information);
 				}
 				catch(System.Exception ex)
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString("INFORMATION: ") + Convert.ToString(ex.Message) , System.Diagnostics.EventLogEntryType.Information);
+					MyEventLog.WriteEntry("INFORMATION: " + ex.Message, System.Diagnostics.EventLogEntryType.Information);
 				}
 				finally
 				{
@@ -145,12 +145,12 @@ namespace OLEExample
 					MyEventLog.Source = strLogName;
 					// FailureAudit and SuccessAudit are audit types, so these entries are marked
 					// as audit results rather than as errors or information.
-					MyEventLog.WriteEntry(Convert.ToString(strSource) + Convert.ToString(strErrDetail), System.Diagnostics.EventLogEntryType.FailureAudit);
+					MyEventLog.WriteEntry(strSource + strErrDetail, System.Diagnostics.EventLogEntryType.FailureAudit);
 				}
 				catch(System.Exception ex)
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString("FAILUR: ") + Convert.ToString(ex.Message) , System.Diagnostics.EventLogEntryType.FailureAudit);
+					MyEventLog.WriteEntry("FAILUR: " + ex.Message, System.Diagnostics.EventLogEntryType.FailureAudit);
 				}
 				finally
 				{
@@ -170,12 +170,12 @@ namespace OLEExample
 				try
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString(strSource) + Convert.ToString(strErrDetail), System.Diagnostics.EventLogEntryType.SuccessAudit);
+					MyEventLog.WriteEntry(strSource + strErrDetail, System.Diagnostics.EventLogEntryType.SuccessAudit);
 				}
 				catch(System.Exception ex)
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString("FAILUR: ") + Convert.ToString(ex.Message) , System.Diagnostics.EventLogEntryType.SuccessAudit);
+					MyEventLog.WriteEntry("FAILUR: " + ex.Message, System.Diagnostics.EventLogEntryType.SuccessAudit);
 				}
 				finally
 				{
@@ -196,12 +196,12 @@ namespace OLEExample
 				try
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString(strSource) + Convert.ToString(strErrDetail), System.Diagnostics.EventLogEntryType.Information);
+					MyEventLog.WriteEntry(strSource + strErrDetail, System.Diagnostics.EventLogEntryType.Information);
 				}
 				catch(System.Exception ex)
 				{
 					MyEventLog.Source = strLogName;
-					MyEventLog.WriteEntry(Convert.ToString("INFORMATION: ") + Convert.ToString(ex.Message) , System.Diagnostics.EventLogEntryType.Information);
+					MyEventLog.WriteEntry("INFORMATION: " + ex.Message, System.Diagnostics.EventLogEntryType.Information);
 				}
 				finally
 				{
