@@ -9,11 +9,7 @@ namespace OLEExample
 		/// </summary>
 		private bool IsExist(string strLogName)
 		{
-			bool result = false;
-			if (System.Diagnostics.EventLog.SourceExists(strLogName) == true)
-				return result = true;
-			else
-				return result;
+			return System.Diagnostics.EventLog.SourceExists(strLogName);
 		}
 
 		// Create the event source and event log
