@@ -30,7 +30,6 @@ namespace OLEExample
 					System.Diagnostics.EventLog MyEventLog = new System.Diagnostics.EventLog();
 					MyEventLog.Source = strLogName;
 					MyEventLog.Log = strLogName;
-					MyEventLog.Source = strLogName;
 					// The first entry written through the new source.
 					MyEventLog.WriteEntry("The " + strLogName + " was successfully initialize component.", System.Diagnostics.EventLogEntryType.Information);
 					MyEventLog.Dispose();
